@@ -8,7 +8,6 @@ namespace TaldeDor.Droid {
 	///  aapt tool from the resource data it found.  It
 	///  should not be modified by hand.
 	/// </summary>
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.1.111")]
 	public partial class Resource {
 		public partial class Styleable {
 			

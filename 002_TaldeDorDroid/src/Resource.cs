@@ -1,5 +1,4 @@
 namespace TaldeDor.Droid {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.1.111")]
     public partial class Resource
     {
         public partial class Style
