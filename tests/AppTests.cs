@@ -56,5 +56,14 @@ namespace TaldeDor.Tests
             ((IButtonController)page.Descendants().OfType<Button>().Single()).SendClicked();
             Assert.True(wentBack);
         }
+
+        [Fact]
+        public void RenvazoPageLoadsItsXaml()
+        {
+            Start();
+            var page = new Renvazo.MainPage();
+            Assert.Equal("Renvazo", page.Title);
+            Assert.Equal(Color.FromHex("#005CD1"), page.BackgroundColor);
+        }
     }
 }

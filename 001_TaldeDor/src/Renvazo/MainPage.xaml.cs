@@ -7,11 +7,11 @@ namespace Renvazo
     public partial class MainPage : ContentPage
     {
         /// <summary>
-        /// Builds no content of its own and does not load the XAML, so this page shows nothing
-        /// unless its content is set elsewhere.
+        /// Loads MainPage.xaml: title, background and the iOS safe area.
         /// </summary>
         public MainPage()
         {
+            InitializeComponent();
         }
     }
 }
